@@ -24,9 +24,39 @@ namespace SAPatch
             else
             {
                 running = true;
-                await DownloadInstallMods();
+                await InstallMods();
                 running = false;
             }
+        }
+
+        private void browseButton_Click(object sender, EventArgs e)
+        {
+            var folderDialog = new CommonOpenFileDialog();
+            folderDialog.IsFolderPicker = true;
+            folderDialog.Title = "Select Game Folder";
+            if (folderDialog.ShowDialog() != CommonFileDialogResult.Ok)
+            {
+                return;
+            }
+
+            PublicVariables.gamePath = folderDialog.FileName.TrimEnd('/', '\\');
+            gamePathBox.Text = PublicVariables.gamePath;
+            if (File.Exists(PublicVariables.gamePath + "\\gta-sa.exe") | File.Exists(PublicVariables.gamePath + "\\gta_sa.exe"))
+            {
+                triggerCheck();
+                downButton.Enabled = true;
+            }
+            else
+            {
+                Interaction.MsgBox("Can't find the San Andreas EXE. Please check your path.", MsgBoxStyle.Exclamation, "Missing EXE");
+            }
+        }
+
+        private void triggerCheck()
+        {
+            var checkThread = new Thread(RunGameCheck);
+            checkThread.IsBackground = true;
+            checkThread.Start();
         }
 
         private async void chooseGameLocationButton_Click(object sender, EventArgs e)
@@ -79,7 +109,7 @@ namespace SAPatch
             gamePathBox.Refresh();
             setStatus("Patching - Please Wait...");
             inProgress = true;
-            var patcher = new Thread(doFixes);
+            var patcher = new Thread(RunDowngradeThread);
             patcher.IsBackground = false;
             patcher.Start();
             setStatus("");

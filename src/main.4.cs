@@ -118,7 +118,7 @@ namespace SAPatch
                     // handled above.
                     File.Copy(PublicVariables.gamePath + @"\gta_sa.exe", PublicVariables.gamePath + @"\gta-sa.exe");
                 }
-                await this.DownloadInstallMods();
+                await this.InstallMods();
             }
             catch (Exception exception2)
             {

@@ -116,6 +116,7 @@ namespace SAPatch
                 }
 
                 SetLabelText(readonlyLabel, Convert.ToString(utils.readonly_check(PublicVariables.gamePath)));
+                PublicVariables.table = new DataTable();
 
                 switch (patchxml)
                 {
@@ -128,9 +129,11 @@ namespace SAPatch
                         PublicVariables.table.Columns.Add("File Path", typeof(string));
                         PublicVariables.table.Columns.Add("Patch", typeof(string));
                         PublicVariables.table.Columns.Add("Current Hash", typeof(string));
-                        PublicVariables.table.Columns.Add("Patch Path", typeof(string));
+                        PublicVariables.table.Columns.Add("Patch File", typeof(string));
                         PublicVariables.table.Columns.Add("Patch Temp File", typeof(string));
                         PublicVariables.table.Columns.Add("Debug", typeof(string));
+                        PublicVariables.table.Columns.Add("Patch Target Hash", typeof(string));
+                        PublicVariables.table.Columns.Add("Patch Final Hash", typeof(string));
 
                         //Refesh Data Grid to Show Columns
                         BeginInvoke(CallDataBindToDataGrid);
@@ -144,7 +147,7 @@ namespace SAPatch
 
                             if (File.Exists(patchFile) & !f.Contains(".sabackup"))
                             {
-                                PublicVariables.table.Rows.Add(fileNameOnly, "", f, "Yes", filehash, patchFile, f + ".satemp", "");
+                                PublicVariables.table.Rows.Add(fileNameOnly, "", f, "Yes", filehash, patchFile, f + ".satemp", "", filehash, "");
 
                                 numFilesToPatch += 1;
                             }
@@ -194,7 +197,7 @@ namespace SAPatch
                                 }
                                 else
                                 {
-                                    if (Convert.ToString(r["Current Hash"]) == Convert.ToString(r["Patched Hash"]))
+                                    if (Convert.ToString(r["Current Hash"]) == Convert.ToString(r["Patch Final Hash"]))
                                     {
                                         r["Patch"] = "Already Patched";
                                     }
@@ -576,7 +579,7 @@ namespace SAPatch
             gamePathBox.Enabled = false;
 
             inProgress = true;
-            await DownloadInstallMods();
+            await InstallMods();
             gameCheck();
 
             BeginInvoke(callDisableControls);

@@ -38,8 +38,8 @@ namespace SAPatch
 
                 if ((string)onlinexml.Elements("xml").Elements("sadowngrade").Elements("main").Elements("closeonlaunch").FirstOrDefault() == "true")
                 {
-                    MyAsyncTask<int> onUpdate = new MyAsyncTask<int>(updateCheckThread);
-                    await (dynamic)this.Invoke(onUpdate);
+                    MyAsyncTask<int> onUpdate = new MyAsyncTask<int>(exitcode);
+                    this.Invoke(onUpdate);
                 }
 
                 if (!string.IsNullOrEmpty((string)onlinexml.Elements("xml").Elements("sadowngrade").Elements("main").Elements("general_message").FirstOrDefault()))
@@ -73,7 +73,7 @@ namespace SAPatch
                         result = num;
                         return result;
                     });
-                    await (dynamic)this.Invoke(outOfDate);
+                    this.Invoke(outOfDate);
                     errorLabel.Text = "\r\nSorry, the downgrader is out of date.\r\nSome features have been disabled.\r\nPlease update the downgrader.";
                     errorLabel.Visible = true;
                     isOutOfDate = true;
@@ -177,7 +177,7 @@ namespace SAPatch
 
                         if (curPatchVersion < patchversion)
                         {
-                            patch_update();
+                            PromptPatchUpdate();
                         }
                     }
                 }

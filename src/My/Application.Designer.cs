@@ -27,6 +27,47 @@ namespace SAPatch.My {
         }
 
         private static MySettings defaultInstance = ((MySettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new MySettings())));
+
+        public static MySettings Default {
+            get {
+                if (!addedHandler) {
+                    lock (addedHandlerLockObject) {
+                        if (!addedHandler) {
+                            My.MyProject.Application.Shutdown += AutoSaveSettings;
+                            addedHandler = true;
+                        }
+                    }
+                }
+                return defaultInstance;
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:18734/sadowngrade.xml")]
+        public string onlinexmlurl {
+            get {
+                return ((string)(this["onlinexmlurl"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:18734/alt/sadowngrade.xml")]
+        public string altonlinexmlurl {
+            get {
+                return ((string)(this["altonlinexmlurl"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:18734/downgraded")]
+        public string downgradedurl {
+            get {
+                return ((string)(this["downgradedurl"]));
+            }
+        }
     }
 }
 

@@ -138,6 +138,32 @@ namespace SAPatch.My {
             [global::System.ThreadStatic()]
             private static global::System.Collections.Hashtable m_FormBeingCreated;
 
+            [global::System.Diagnostics.DebuggerHidden()]
+            private static T Create__Instance__<T>(T Instance) where T : global::System.Windows.Forms.Form, new() {
+                if (Instance is null || Instance.IsDisposed) {
+                    if (m_FormBeingCreated is object) {
+                        if (m_FormBeingCreated.ContainsKey(typeof(T))) {
+                            throw new global::System.InvalidOperationException("An error occurred creating the form. The form refers to itself while it is being created.");
+                        }
+                    } else {
+                        m_FormBeingCreated = new global::System.Collections.Hashtable();
+                    }
+                    m_FormBeingCreated.Add(typeof(T), null);
+                    try {
+                        return new T();
+                    } finally {
+                        m_FormBeingCreated.Remove(typeof(T));
+                    }
+                }
+                return Instance;
+            }
+
+            [global::System.Diagnostics.DebuggerHidden()]
+            private void Dispose__Instance__<T>(ref T instance) where T : global::System.Windows.Forms.Form {
+                instance.Dispose();
+                instance = null;
+            }
+
             [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
             public SAPatch.main m_main;
 

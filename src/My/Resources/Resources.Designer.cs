@@ -46,6 +46,13 @@ namespace SAPatch.My.Resources {
             }
         }
 
+        internal static byte[] gtasa_with_healthnoalt_patch {
+            get {
+                object obj = ResourceManager.GetObject("gtasa_with_healthnoalt_patch", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+
         internal static string NewSteamR2GER {
             get {
                 return ResourceManager.GetString("NewSteamR2GER", resourceCulture);
