@@ -427,6 +427,7 @@ namespace SAPatch
             this.toolsButton.Size = new System.Drawing.Size(100, 28);
             this.toolsButton.TabIndex = 12;
             this.toolsButton.Text = "Tools";
+            this.toolsButton.Enabled = false;
             // creditsButton
             this.creditsButton.Location = new System.Drawing.Point(444, 460);
             this.creditsButton.Name = "creditsButton";

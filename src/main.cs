@@ -135,9 +135,6 @@ namespace SAPatch
                         PublicVariables.table.Columns.Add("Patch Target Hash", typeof(string));
                         PublicVariables.table.Columns.Add("Patch Final Hash", typeof(string));
 
-                        //Refesh Data Grid to Show Columns
-                        BeginInvoke(CallDataBindToDataGrid);
-
                         //Read through every file in directory and add it as a row.
                         foreach (string f in Directory.GetFiles(gamePathBox.Text, "*.*", SearchOption.AllDirectories))
                         {
@@ -166,9 +163,6 @@ namespace SAPatch
                         PublicVariables.table.Columns.Add("Patch", typeof(string));
                         PublicVariables.table.Columns.Add("Patch Temp File", typeof(string));
                         PublicVariables.table.Columns.Add("Debug", typeof(string));
-
-                        //Refesh Data Grid to Show Columns
-                        BeginInvoke(CallDataBindToDataGrid);
 
                         //File Hashes need to be recalculated before applying the off-stock patch.
                         //This section goes through the data table, checks for the hashes, and removes 
@@ -218,6 +212,9 @@ namespace SAPatch
                         }
                         break;
                 }
+
+                //Refresh Data Grid once the table is filled; the grid must not read it while the rows are added.
+                BeginInvoke(CallDataBindToDataGrid);
 
                 inProgress = false;
                 SetLabelText(statusLabel, "Scan complete.");

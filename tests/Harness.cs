@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -20,7 +21,7 @@ namespace SAPatch.Tests
     {
         public readonly List<string> Seen = new List<string>();
         private readonly Func<string, string> answer;
-        private readonly HashSet<Form> handled = new HashSet<Form>();
+        private readonly Dictionary<Form, DateTime> handled = new Dictionary<Form, DateTime>();
         private volatile bool stopped;
         private readonly Thread watcher;
 
@@ -31,22 +32,47 @@ namespace SAPatch.Tests
             watcher.Start();
         }
 
-        /// <summary>Runs body on a fresh thread (own My.* objects) that pumps messages.</summary>
-        public static void Run(Func<string, string> answer, Action<Ui> body)
+        // Mono's WindowsFormsSynchronizationContext posts every await back to the first thread
+        // that used it, so test bodies run on one long-lived UI thread that uses it first.
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static readonly Thread uiThread = StartUiThread();
+
+        private static Thread StartUiThread()
+        {
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action action in work.GetConsumingEnumerable()) action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
+        /// <summary>
+        /// Runs body on the UI thread, which pumps messages while the body waits; alone, on a
+        /// thread of its own (for a body that ends the thread's message loop with Application.Exit).
+        /// </summary>
+        public static void Run(Func<string, string> answer, Action<Ui> body, bool alone = false)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            Action action = () =>
             {
                 using (var ui = new Ui(answer))
                 {
                     try { body(ui); }
-                    catch (Exception ex) { failure = ex; }
+                    catch (Exception ex) { failure = new Exception("Messages seen: " + string.Join(" | ", ui.Seen), ex); }
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Dispose();
                 }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "test body did not finish");
-            if (failure != null) throw new Exception("test body failed", failure);
+                done.Set();
+            };
+            if (alone)
+                new Thread(() => action()).Start();
+            else
+                work.Add(action);
+            Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "test body did not finish");
+            if (failure != null) throw failure;
         }
 
         private void Watch()
@@ -66,10 +92,12 @@ namespace SAPatch.Tests
                 foreach (Form form in forms)
                 {
                     bool box = form.GetType().Name == "MessageBoxForm";
-                    if (handled.Contains(form) || !(box || form.Text == "Save As") || !form.Visible) continue;
-                    handled.Add(form);
+                    if (!(box || form.Text == "Save As") || !form.Visible) continue;
+                    // A box still open a second after its click is clicked again.
+                    if (handled.ContainsKey(form) && DateTime.Now - handled[form] < TimeSpan.FromSeconds(1)) continue;
                     string text = box ? (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form) : form.Text;
-                    lock (Seen) Seen.Add(text);
+                    if (!handled.ContainsKey(form)) lock (Seen) Seen.Add(text);
+                    handled[form] = DateTime.Now;
                     string reply = answer(text) ?? "OK";
                     form.BeginInvoke(new Action(() =>
                     {
@@ -117,6 +145,35 @@ namespace SAPatch.Tests
         }
     }
 
+    internal static class Windows
+    {
+        /// <summary>Shows the main window with the online service unreachable and waits for its Load.</summary>
+        public static main Offline(Ui ui)
+        {
+            return Online(ui, "http://127.0.0.1:9/none.xml");
+        }
+
+        public static main Online(Ui ui, string manifestUrl)
+        {
+            var window = new main();
+            Privates.Set(window, "onlinexmlurl", manifestUrl);
+            Privates.Set(window, "altonlinexmlurl", manifestUrl);
+            window.Show();
+            Ui.WaitFor(() => window.browseButton.Enabled);
+            return window;
+        }
+
+        /// <summary>Scans the game folder as Browse does and waits for the scan to finish.</summary>
+        public static void Scan(main window, string game)
+        {
+            PublicVariables.gamePath = game;
+            window.gamePathBox.Text = game;
+            window.statusLabel.Text = "";
+            Privates.Call(window, "triggerCheck");
+            Ui.WaitFor(() => window.statusLabel.Text == "Scan complete.");
+        }
+    }
+
     internal static class Privates
     {
         public static object Call(object target, string name, params object[] args)
@@ -149,6 +206,20 @@ namespace SAPatch.Tests
             string path = Path.Combine(folder, relative);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
+        }
+
+        /// <summary>Writes a .sadiff patch from source to target with Debian's xdelta3.</summary>
+        public static void Xdelta(string source, string target, string patch, string options = "-S none")
+        {
+            var start = new ProcessStartInfo("/usr/bin/xdelta3", "-e -f " + options + " -s \"" + source + "\" \"" + target + "\" \"" + patch + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardError = true;
+            using (Process xdelta = Process.Start(start))
+            {
+                string errors = xdelta.StandardError.ReadToEnd();
+                xdelta.WaitForExit();
+                Assert.True(xdelta.ExitCode == 0, "xdelta3 failed: " + errors);
+            }
         }
 
         /// <summary>The program folder's patches directory, removed so each test starts without one.</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -89,16 +88,7 @@ namespace SAPatch.Tests
         {
             File.WriteAllBytes(Path.Combine(dir, "src"), source);
             File.WriteAllBytes(Path.Combine(dir, "tgt"), target);
-            ProcessStartInfo start = new ProcessStartInfo("/usr/bin/xdelta3", "-e -f " + options + " -s src tgt out.sadiff");
-            start.WorkingDirectory = dir;
-            start.UseShellExecute = false;
-            start.RedirectStandardError = true;
-            using (Process xdelta = Process.Start(start))
-            {
-                string errors = xdelta.StandardError.ReadToEnd();
-                xdelta.WaitForExit();
-                Assert.True(xdelta.ExitCode == 0, "xdelta3 failed: " + errors);
-            }
+            Files.Xdelta(Path.Combine(dir, "src"), Path.Combine(dir, "tgt"), Path.Combine(dir, "out.sadiff"), options);
             return Path.Combine(dir, "out.sadiff");
         }
 

@@ -30,11 +30,11 @@ namespace SAPatch.Tests
                 My.MyProject.Application.Run(new string[0]);
 
                 Assert.Same(window, My.MyProject.Forms.m_main);
-                Assert.True(errorShown);
+                Assert.True(errorShown, "error label shown");
                 Assert.Contains("unable to reach", window.errorLabel.Text);
                 Assert.True(ui.SawText("Fatal error while trying to reach"));
                 Assert.False(window.modskyCheck.Enabled);
-            });
+            }, alone: true);
         }
     }
 }
