@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -77,9 +79,10 @@ namespace SAPatch.Tests
 
         private void Watch()
         {
-            while (!stopped)
+            while (true)
             {
                 Thread.Sleep(100);
+                if (stopped) return;
                 Form[] forms;
                 try
                 {
@@ -92,7 +95,7 @@ namespace SAPatch.Tests
                 foreach (Form form in forms)
                 {
                     bool box = form.GetType().Name == "MessageBoxForm";
-                    if (!(box || form.Text == "Save As") || !form.Visible) continue;
+                    if (!(box || form.GetType().Name == "DialogForm") || !form.Visible) continue;
                     // A box still open a second after its click is clicked again.
                     if (handled.ContainsKey(form) && DateTime.Now - handled[form] < TimeSpan.FromSeconds(1)) continue;
                     string text = box ? (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form) : form.Text;
@@ -171,6 +174,39 @@ namespace SAPatch.Tests
             window.statusLabel.Text = "";
             Privates.Call(window, "triggerCheck");
             Ui.WaitFor(() => window.statusLabel.Text == "Scan complete.");
+        }
+    }
+
+    /// <summary>The online-service stand-in of stubs/, started on a free port of 127.0.0.1.</summary>
+    internal sealed class Service : IDisposable
+    {
+        public readonly string Url;
+        private readonly Process server;
+
+        public Service()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string root = Path.GetDirectoryName(typeof(Service).Assembly.Location);
+            while (!File.Exists(Path.Combine(root, "stubs", "onlineservice", "server.py"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            var start = new ProcessStartInfo("python3", "stubs/onlineservice/server.py --port " + port) { WorkingDirectory = root, UseShellExecute = false, RedirectStandardError = true };
+            server = Process.Start(start);
+            server.ErrorDataReceived += (s, e) => { };
+            server.BeginErrorReadLine();
+            Url = "http://127.0.0.1:" + port;
+            Ui.WaitFor(() =>
+            {
+                try { using (new TcpClient("127.0.0.1", port)) return true; }
+                catch (SocketException) { return false; }
+            }, 20);
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
         }
     }
 
