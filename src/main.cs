@@ -579,8 +579,6 @@ namespace SAPatch
             inProgress = true;
             await InstallMods();
             gameCheck();
-
-            BeginInvoke(callDisableControls);
             inProgress = false;
         }
 

@@ -76,6 +76,7 @@ namespace SAPatch.Tests
                     Assert.True(File.Exists(Path.Combine(game, "modloader.asi")));
                     Assert.Contains("TargetPath=" + game, File.ReadAllText(Path.Combine(desktop, "San Andreas ModLoader.lnk")));
                     Assert.Equal("Scan complete.", window.statusLabel.Text);
+                    Ui.WaitFor(() => window.exitButton.Enabled && window.revertButton.Enabled, 5);
                     Assert.False(ui.SawText("Error"));
                 });
             }
