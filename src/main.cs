@@ -123,7 +123,8 @@ namespace SAPatch
                     case "generic":
                         //Generic == ALL files in all subdirectories.
 
-                        //Setup up headers first; the name lets the results be written as XML
+                        //Setup up headers first
+                        //(named, so that the results can be written as XML)
                         PublicVariables.table.TableName = "SADowngrade";
                         PublicVariables.table.Columns.Add("File", typeof(string));
                         PublicVariables.table.Columns.Add("Status", typeof(string));
