@@ -19,7 +19,14 @@ namespace SAPatch
             }
             global::System.IO.Directory.Delete(patchpath, true);
             string patchZip = onlinexml.Elements("xml").Elements("sadowngrade").Elements("main").Elements("patch_zip").Select(element => element.Value).FirstOrDefault();
-            await DownloadInstallMod("Patch Files", patchZip, (downloadpath + "patches.zip"), programpath);
+            try
+            {
+                await DownloadInstallMod("Patch Files", patchZip, (downloadpath + "patches.zip"), programpath);
+            }
+            catch (global::System.Exception ex)
+            {
+                MessageBox.Show("Error while updating patch files.\r\n" + ex.ToString(), "Update Failed");
+            }
         }
     }
 }

@@ -67,10 +67,12 @@ namespace SAPatch
 				prrs.Start();
 				var std = prrs.StandardOutput;
 				var err = prrs.StandardError;
-				// Stderr is read to the end before stdout is read. The stderr box always appears,
-				// even when stderr is empty; the stdout box appears only when stdout is non-empty.
+				// Stdout is drained while stderr is read to the end, so neither pipe fills up and
+				// blocks the tool. The stderr box always appears, even when stderr is empty; the
+				// stdout box appears only when stdout is non-empty.
+				var outputRead = std.ReadToEndAsync();
 				Interaction.MsgBox(err.ReadToEnd());
-				string output = std.ReadToEnd();
+				string output = outputRead.Result;
 				if (output != "")
 					Interaction.MsgBox(output);
 				std.Close();

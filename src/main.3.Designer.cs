@@ -170,8 +170,8 @@ namespace SAPatch
 				{
 					if (File.Exists(PublicVariables.gamePath + "\\vorbisFile.dll.sabackup"))
 					{
-						File.Delete(PublicVariables.gamePath + "\\vorbisFile.dll.sabackup");
-						File.Move(PublicVariables.gamePath + "\\vorbisFile.dll", PublicVariables.gamePath + "\\vorbisFile.dll.sabackup");
+						// The backup already holds the game's own vorbisFile.dll; the loader's copy is
+						// overwritten when the loader is unpacked below.
 					}
 					else
 					{

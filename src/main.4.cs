@@ -40,9 +40,9 @@ namespace SAPatch
                             // plain view, so both 32-bit and 64-bit readers find it. Writing under
                             // HKLM needs admin rights; a failure here only shows a message, and
                             // the downgrade carries on.
-                            My.MyProject.Computer.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Rockstar Games\GTA San Andreas\Installation");
+                            My.MyProject.Computer.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Rockstar Games\GTA San Andreas\Installation").Close();
                             My.MyProject.Computer.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\Rockstar Games\GTA San Andreas\Installation", "ExePath", PublicVariables.gamePath.ToString());
-                            My.MyProject.Computer.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Rockstar Games\GTA San Andreas\Installation");
+                            My.MyProject.Computer.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Rockstar Games\GTA San Andreas\Installation").Close();
                             My.MyProject.Computer.Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Rockstar Games\GTA San Andreas\Installation", "ExePath", PublicVariables.gamePath.ToString());
                         }
                         catch (Exception exception1)
@@ -74,9 +74,9 @@ namespace SAPatch
                         process.Start();
                         StreamReader standardOutput = process.StandardOutput;
                         StreamReader standardError = process.StandardError;
-                        // Only stderr is read before the process is closed, and success means that
-                        // text contains "finished". Standard output is redirected but never
-                        // drained, so a patch run that writes a lot to stdout could block.
+                        // Success means the stderr text contains "finished". Standard output is
+                        // drained meanwhile, so a patch run that writes a lot to it does not block.
+                        var outputDrained = standardOutput.ReadToEndAsync();
                         string str4 = standardError.ReadToEnd().ToString();
                         if (str4.Contains("finished"))
                         {
@@ -88,11 +88,16 @@ namespace SAPatch
                             rw["Status"] = "Failed";
                             rw["Debug"] = str4;
                         }
+                        outputDrained.Wait();
                         standardOutput.Close();
                         standardError.Close();
                         process.Close();
-                        My.MyProject.Computer.FileSystem.MoveFile(Conversions.ToString(RuntimeHelpers.GetObjectValue(rw["File Path"])), Conversions.ToString(RuntimeHelpers.GetObjectValue(Operators.AddObject(rw["File Path"], ".sabackup"))), true);
-                        FileSystem.Rename(Conversions.ToString(RuntimeHelpers.GetObjectValue(rw["Patch Temp File"])), Conversions.ToString(RuntimeHelpers.GetObjectValue(rw["File Path"])));
+                        // A failed run leaves the game file as it is.
+                        if (Operators.ConditionalCompareObjectEqual(rw["Status"], "Success", false))
+                        {
+                            My.MyProject.Computer.FileSystem.MoveFile(Conversions.ToString(RuntimeHelpers.GetObjectValue(rw["File Path"])), Conversions.ToString(RuntimeHelpers.GetObjectValue(Operators.AddObject(rw["File Path"], ".sabackup"))), true);
+                            FileSystem.Rename(Conversions.ToString(RuntimeHelpers.GetObjectValue(rw["Patch Temp File"])), Conversions.ToString(RuntimeHelpers.GetObjectValue(rw["File Path"])));
+                        }
                         i++;
                         this.setProgress(i, this.numFilesToPatch);
                     }

@@ -42,8 +42,8 @@ namespace SAPatch
                     else if (fileCheckResult == DialogResult.Yes)
                     {
                         inProgress = false;
-                        readonlyLabel.Text = "N/A";
-                        versionLabel.Text = "Already Downgraded";
+                        SetLabelText(readonlyLabel, "N/A");
+                        SetLabelText(versionLabel, "Already Downgraded");
                         SetLabelText(statusLabel, "Scan skipped.");
                         BeginInvoke(callDisableControls);
                         SetButtonEnable(patchButton, false);
@@ -230,6 +230,8 @@ namespace SAPatch
             catch (Exception ex)
             {
                 Interaction.MsgBox("Error while checking game files." + "\r\n" + ex.ToString(), MsgBoxStyle.Exclamation, "Error");
+                inProgress = false;
+                BeginInvoke(callDisableControls);
             }
         }
 
@@ -455,6 +457,12 @@ namespace SAPatch
                                 }
 #else
                                 r["Debug"] = "ERROR: INCORRECT VERSION. NO CHANGES!";
+                                if (File.Exists(gameFile + ".sabackup"))
+                                {
+                                    VbIO.FileSystem.MoveFile(gameFile + ".sabackup", gameFile,
+                                        VbIO.UIOption.OnlyErrorDialogs,
+                                        VbIO.UICancelOption.ThrowException);
+                                }
 #endif
                             }
                             else
@@ -599,7 +607,7 @@ namespace SAPatch
                     {
                     }
                 }
-                downloadClient.DownloadProgressChanged += (s, args) =>
+                downloadClient.DownloadProgressChanged += (s, args) => BeginInvoke(new MethodInvoker(() =>
                 {
                     if (args.TotalBytesToReceive <= 0)
                     {
@@ -615,15 +623,9 @@ namespace SAPatch
                         p.Value = args.ProgressPercentage;
                     }
                     p.Update();
-                };
+                }));
 
-                try
-                {
-                    await downloadClient.DownloadFileTaskAsync(url, path);
-                }
-                catch (Exception)
-                {
-                }
+                await downloadClient.DownloadFileTaskAsync(url, path);
 
                 return true;
             });
@@ -653,13 +655,7 @@ namespace SAPatch
                     {
                     }
                 }
-                try
-                {
-                    await downloadClient.DownloadFileTaskAsync(url, path);
-                }
-                catch (Exception)
-                {
-                }
+                await downloadClient.DownloadFileTaskAsync(url, path);
 
                 // Directory for the unzipped files
                 string unzipDirectory = pathtoextract.Replace("\\", "/");
@@ -706,13 +702,7 @@ namespace SAPatch
                     {
                     }
                 }
-                try
-                {
-                    await downloadClient.DownloadFileTaskAsync(url, path);
-                }
-                catch (Exception)
-                {
-                }
+                await downloadClient.DownloadFileTaskAsync(url, path);
 
                 await TaskEx.Run(() =>
                 {
@@ -720,7 +710,7 @@ namespace SAPatch
                     using (Process p = new Process())
                     {
                         p.StartInfo.UseShellExecute = true;
-                        p.StartInfo.WorkingDirectory = Environment.CurrentDirectory + "\\Mods\\" + Path.GetDirectoryName(filePath);
+                        p.StartInfo.WorkingDirectory = Path.GetDirectoryName(filePath);
                         p.StartInfo.FileName = Path.GetFileName(filePath);
                         p.StartInfo.Arguments = string.Format("\"{0}\"", p.StartInfo.WorkingDirectory);
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
@@ -768,7 +758,7 @@ namespace SAPatch
 
                         FileStream nfile = new FileStream(file.Replace(Convert.ToString(currFolderPath), Convert.ToString(newFolderPath)), FileMode.Create);
 
-                        long size = fs.Length - 1;
+                        long size = fs.Length;
                         byte[] buffer = new byte[1048577]; //1mb
                         int count = 0;
 

@@ -566,7 +566,9 @@ namespace SAPatch
 			if (flag5) {
 				this.languageDrop.Items.Add("Spanish");
 			}
-			this.languageDrop.SelectedIndex = 0;
+			if (this.languageDrop.Items.Count > 0) {
+				this.languageDrop.SelectedIndex = 0;
+			}
 			this.buttonTable1.VerticalScroll.Visible = false;
 		}
 
@@ -580,8 +582,12 @@ namespace SAPatch
 				} else {
 					bool flag3 = msgBoxResult == DialogResult.Yes;
 					if (flag3) {
-						File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd.CHANGEDLANG");
-						File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat.CHANGEDLANG");
+						if (File.Exists(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd")) {
+							File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd.CHANGEDLANG");
+						}
+						if (File.Exists(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat")) {
+							File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat.CHANGEDLANG");
+						}
 					}
 				}
 			} else {
@@ -594,8 +600,12 @@ namespace SAPatch
 					} else {
 						bool flag6 = msgBoxResult2 == DialogResult.Yes;
 						if (flag6) {
-							File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd.CHANGEDLANG", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd");
-							File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat.CHANGEDLANG", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat");
+							if (File.Exists(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd.CHANGEDLANG")) {
+								File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd.CHANGEDLANG", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\models\\fonts.txd");
+							}
+							if (File.Exists(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat.CHANGEDLANG")) {
+								File.Move(PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat.CHANGEDLANG", PublicVariables.gamePath + "\\modloader\\remasteredGUI\\data\\fonts.dat");
+							}
 						}
 					}
 				}
@@ -650,6 +660,7 @@ namespace SAPatch
 			if (flag) {
 				PublicVariables.table.WriteXml(saveFileDialog.FileName, System.Data.XmlWriteMode.WriteSchema);
 			}
+			saveFileDialog.Dispose();
 		}
 
 		private void texturesButton_Click(object sender, EventArgs e) {

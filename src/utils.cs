@@ -148,7 +148,7 @@ namespace SAPatch
             httpWebRequest.AllowAutoRedirect = true;
             httpWebRequest.ProtocolVersion = HttpVersion.Version11;
             httpWebRequest.UserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64; rv:54.0) Gecko/20100101 Firefox/54.0";
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             Encoding encoding = Encoding.UTF8;
             HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
             bool flag = (double)httpWebResponse.StatusCode == Conversions.ToDouble("200");

@@ -47,6 +47,8 @@ namespace SAPatch
 
         private void startButton_Click(object sender, System.EventArgs e)
         {
+            // The worker fills the table, so the grid lets go of it until the rows are done.
+            filelistGrid.DataSource = null;
             verifytable.Rows.Clear();
             verifytable.Columns.Clear();
 
@@ -88,14 +90,12 @@ namespace SAPatch
             Invoke(callDisableControls);
             int totalRows = 0;
             int currentRow = 0;
-            Invoke(CallDataBindToDataGrid);
 
             // Get resource HASH file
             System.Object obj = My.Resources.Resources.ResourceManager.GetObject(xmlfile);
             var xml = XDocument.Parse((string)obj);
             verifytable.ReadXml(xml.CreateReader());
 
-            Invoke(CallDataBindToDataGrid);
             totalRows = verifytable.Rows.Count;
 
 
@@ -124,7 +124,7 @@ namespace SAPatch
                 setProgress(currentRow, totalRows);
             }
 
-
+            Invoke(CallDataBindToDataGrid);
             Invoke(callDisableControls);
         }
 

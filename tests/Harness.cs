@@ -205,7 +205,7 @@ namespace SAPatch.Tests
 
         public void Dispose()
         {
-            server.Kill();
+            if (!server.HasExited) server.Kill();
             server.WaitForExit();
         }
     }

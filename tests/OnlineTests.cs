@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using Xunit;
 
 namespace SAPatch.Tests
@@ -20,6 +21,7 @@ namespace SAPatch.Tests
                     Assert.False(window.errorLabel.Visible);
                     Assert.True(window.modskyCheck.Enabled && window.modsilentPatchCheck.Enabled && window.modmtaCheckbox.Enabled);
                     Assert.Equal("1.0.0.0", File.ReadAllText(Path.Combine(patches, "VERSION")));
+                    Assert.Equal(SecurityProtocolType.Tls12, ServicePointManager.SecurityProtocol);
                 });
             }
         }
@@ -39,6 +41,27 @@ namespace SAPatch.Tests
 
                     Assert.True(ui.SawText("Your patches files are out of date"));
                     Assert.False(File.Exists(Path.Combine(patches, "old.sadiff")));
+                });
+            }
+        }
+
+        [Fact]
+        public void FailedPatchUpdateIsReported()
+        {
+            string patches = Files.ProgramPatches();
+            Files.Write(patches, "VERSION", "0.9.0.0");
+            using (var service = new Service())
+            {
+                // The service goes away once the update is accepted, so its download fails.
+                Ui.Run(text =>
+                {
+                    if (!text.Contains("out of date")) return "OK";
+                    service.Dispose();
+                    return "Yes";
+                }, ui =>
+                {
+                    Windows.Online(ui, service.Url + "/sadowngrade.xml");
+                    Ui.WaitFor(() => ui.SawText("Error while updating patch files"));
                 });
             }
         }
@@ -77,6 +100,14 @@ namespace SAPatch.Tests
                     Assert.Contains("TargetPath=" + game, File.ReadAllText(Path.Combine(desktop, "San Andreas ModLoader.lnk")));
                     Assert.Equal("Scan complete.", window.statusLabel.Text);
                     Ui.WaitFor(() => window.exitButton.Enabled && window.revertButton.Enabled, 5);
+                    Assert.False(ui.SawText("Error"));
+
+                    // A second install keeps the game's own vorbisFile.dll in its backup.
+                    window.modskyCheck.Checked = window.modsilentPatchCheck.Checked = window.modLoaderCheck.Checked = false;
+                    window.modasiLoaderCheck.Checked = true;
+                    Privates.Call(window, "downButton_Click", window, EventArgs.Empty);
+                    Ui.WaitFor(() => !Privates.Get<bool>(window, "inProgress"));
+                    Assert.Equal("game's own vorbisFile", File.ReadAllText(Path.Combine(game, "vorbisFile.dll.sabackup")));
                     Assert.False(ui.SawText("Error"));
                 });
             }

@@ -82,6 +82,64 @@ namespace SAPatch.Tests
         }
 
         [Fact]
+        public void ScanErrorLeavesWindowUsable()
+        {
+            string game = MakeGame();
+            Ui.Run(text => "OK", ui =>
+            {
+                main window = Windows.Offline(ui);
+                using (new FileStream(Path.Combine(game, "gta_sa.exe"), FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    PublicVariables.gamePath = game;
+                    window.gamePathBox.Text = game;
+                    Privates.Call(window, "triggerCheck");
+                    Ui.WaitFor(() => ui.SawText("Error while checking game files"));
+                }
+                Ui.WaitFor(() => !Privates.Get<bool>(window, "inProgress") && window.exitButton.Enabled && window.browseButton.Enabled);
+            });
+        }
+
+        [Fact]
+        public void FailedPatchToolRunKeepsGameFile()
+        {
+            string game = MakeGame();
+            string tools = Files.NewFolder();
+            // A patch tool that fills the output pipe, then fails.
+            Files.Write(tools, "xdelta3_x86.exe", "#!/bin/sh\nhead -c 200000 /dev/zero\necho 'xdelta3: checksum mismatch' >&2\nexit 1\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(tools, "xdelta3_x86.exe")).WaitForExit();
+            string path = System.Environment.GetEnvironmentVariable("PATH");
+            System.Environment.SetEnvironmentVariable("PATH", tools + ":" + path);
+            using (var service = new Service())
+            {
+                Ui.Run(text => text.Contains("registry entries") ? "No" : "OK", ui =>
+                {
+                    main window = Windows.Online(ui, service.Url + "/sadowngrade.xml");
+                    Windows.Scan(window, game);
+
+                    Privates.Call(window, "downgradeButton_Click", window, System.EventArgs.Empty);
+                    Ui.WaitFor(() => ui.SawText("Downgrade complete"));
+
+                    Assert.Equal(new[] { "Failed", "Failed" }, PublicVariables.table.Select("Patch = 'Yes'").Select(r => (string)r["Status"]));
+                    Assert.Equal(originals["gta_sa.exe"], File.ReadAllBytes(Path.Combine(game, "gta_sa.exe")));
+                    Assert.False(File.Exists(Path.Combine(game, "gta_sa.exe.sabackup")));
+                    Assert.False(ui.SawText("Error while downgrading"));
+                });
+            }
+            System.Environment.SetEnvironmentVariable("PATH", path);
+        }
+
+        [Fact]
+        public void PatchToolOutputIsShownWithoutBlocking()
+        {
+            Ui.Run(text => "OK", ui =>
+            {
+                main.ThreadProc("/bin/sh", "-c \"head -c 70000 /dev/zero | tr '\\0' x; echo failed >&2\"");
+                Assert.True(ui.SawText("failed"));
+                Assert.True(ui.SawText(new string('x', 70000)));
+            });
+        }
+
+        [Fact]
         public void RevertPutsOriginalsBack()
         {
             string game = Files.NewFolder();
